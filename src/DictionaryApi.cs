@@ -190,6 +190,7 @@ namespace GlobalHookDemo
 
             for (int i = 0; i < texts.Length; i++)
             {
+                addWord(texts[i], i + 1 < texts.Length ? texts[i + 1] : null);
                 if (withEvents) ProgressBarIncreaseEvent();
             }
             if(withEvents) FinishProgressBarEvent();

@@ -134,4 +134,32 @@ public class DictionaryApiTests
         api.RemoveWord(Entry("mama"));
         Assert.Equal(new[] { "ala", "ma" }, api.findWordsStartWith(""));
     }
+
+    [Fact]
+    public void AnalyzeLearnsTheTextAndReportsProgress()
+    {
+        String text = "ala ma\r\nala kot";
+        api.analyze(text, false);
+        String learned = Learned();
+        Assert.Equal("ala,2,ma:1,kot:1;kot,1,;ma,1,", learned);
+
+        api.words = new SortedSet<WordEntry>(new WordComparator());
+        List<String> events = new List<String>();
+        DictionaryApi.InitializeProgressBarDelegate initialize = () => events.Add("initialize");
+        DictionaryApi.ProgressBarMaximumDelegate maximum = max => events.Add("maximum " + max);
+        DictionaryApi.ProgressBarIncreaseDelegate increase = () => events.Add("increase");
+        DictionaryApi.FinishProgressBarDelegate finish = () => events.Add("finish");
+        api.InitializeProgressBarEvent += initialize;
+        api.ProgressBarMaximumEvent += maximum;
+        api.ProgressBarIncreaseEvent += increase;
+        api.FinishProgressBarEvent += finish;
+        api.analyze(text);
+        api.InitializeProgressBarEvent -= initialize;
+        api.ProgressBarMaximumEvent -= maximum;
+        api.ProgressBarIncreaseEvent -= increase;
+        api.FinishProgressBarEvent -= finish;
+
+        Assert.Equal(learned, Learned());
+        Assert.Equal(new[] { "initialize", "maximum 5" }.Concat(Enumerable.Repeat("increase", 5)).Append("finish"), events);
+    }
 }
