@@ -337,7 +337,7 @@ namespace GlobalHookDemo
             }
             // The following word becomes its own entry with zero uses, so it can be offered as a
             // single-word suggestion.
-            if(!zlepekznaleziony && zlepek != null)
+            if(!zlepekznaleziony && zlepek != null && !zlepek.Equals(word))
             {
                 List<WordUnion> zlepki = new List<WordUnion>();
                 this.words.Add(new WordEntry(zlepek, 0, 0, zlepki));
@@ -386,11 +386,11 @@ namespace GlobalHookDemo
             List<String> mostPopular = new List<string>();
             foreach (WordEntry w in this.words)
             {
-                if(w.WordUnions != null)
+                if(w.WordUnions.Count != 0)
                 {
                     // Sorts each entry's pair list in place, so the stored order changes too.
                     w.WordUnions.Sort(new WordUnionComparator());                   
-                    for(int i=0; i<w.WordUnions.Count-1; i++)
+                    for(int i=0; i<w.WordUnions.Count; i++)
                     {
                         mostPopular.Add(w.WordUnions[i].word);
                     }

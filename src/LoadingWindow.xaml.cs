@@ -24,7 +24,7 @@ namespace GlobalHookDemo {
 
         public LoadingWindow() {
             InitializeComponent();
-            Handle = new WindowInteropHelper(this).Handle;
+            Handle = new WindowInteropHelper(this).EnsureHandle();
             SetWindowLong(Handle, GWL_EXSTYLE, GetWindowLong(Handle, GWL_EXSTYLE) | WS_EX_NOACTIVATE);
         }
 
@@ -46,7 +46,7 @@ namespace GlobalHookDemo {
                 // LoadDataBase runs on a thread-pool thread with a null argument, and
                 // LoadingCompleted is also called off the UI thread, so it marshals back through
                 // the dispatcher.
-                callback.BeginInvoke(null, LoadingCompleted, null);
+                callback.BeginInvoke(null, LoadingCompleted, callback);
             }));
         }
 
@@ -56,6 +56,9 @@ namespace GlobalHookDemo {
 
         protected void LoadingCompleted(IAsyncResult result) {
             this.Dispatcher.BeginInvoke(new Action(() => {
+                // Rethrows here any error LoadDataBase hit, so a missing or unreadable dictionary
+                // is not shown as an empty one.
+                ((AsyncCallback)result.AsyncState).EndInvoke(result);
                 MainWindow window = new MainWindow();
                 window.Show();
                 // Show the main window before closing this one; under WPF's default shutdown mode,

@@ -52,6 +52,7 @@ public class DictionaryApiTests
         Assert.Equal(new[] { "ma:2", "kot:1" }, ala.WordUnions.Select(u => u.word + ":" + u.useCount));
         Assert.Empty(Entry("ula").WordUnions);
         Assert.Equal(new[] { "ala", "ula" }, api.findWordsStartWith(""));
+        Assert.Equal(new[] { "ma", "kot", "ula" }, api.findMostPopular());
     }
 
     [Fact]
@@ -78,6 +79,9 @@ public class DictionaryApiTests
         api.addWord("", "dom");
         api.addWord("?!", null);
         Assert.Equal("dom,2,jest:2;jest,0,", Learned());
+
+        api.addWord("bardzo", "bardzo");
+        Assert.Equal("bardzo,1,bardzo:1;dom,2,jest:2;jest,0,", Learned());
     }
 
     [Fact]
