@@ -228,8 +228,8 @@ namespace GlobalHookDemo
             int zlepek_uses = -1;
             try
             {
-                int x = Convert.ToInt32(texts[1]);
-                int z = Convert.ToInt32(texts[2]);
+                int useCount = Convert.ToInt32(texts[1]);
+                int priority = Convert.ToInt32(texts[2]);
                 if(texts.Length >3)
                 {
                     List<WordUnion> zlepki = new List<WordUnion>();
@@ -241,11 +241,11 @@ namespace GlobalHookDemo
                         zlepki.Add(new WordUnion(zlepek, zlepek_uses));
                     }
 
-                    this.words.Add(new WordEntry(texts[0], x, z, zlepki));
+                    this.words.Add(new WordEntry(texts[0], useCount, priority, zlepki));
                 }
                 else
                 {
-                    this.words.Add(new WordEntry(texts[0], x, z, new List<WordUnion>()));
+                    this.words.Add(new WordEntry(texts[0], useCount, priority, new List<WordUnion>()));
                 }
                 
             }
