@@ -318,10 +318,7 @@ namespace GlobalHookDemo
                         }
                         if (!zlepekwslowie && zlepek != null)
                         {
-                            List<WordUnion> zlepki = new List<WordUnion>();
-                            zlepki = wd.WordUnions;
-                            zlepki.Add(new WordUnion(zlepek, 1));
-                            wd.WordUnions = zlepki;
+                            wd.WordUnions.Add(new WordUnion(zlepek, 1));
                         }
                     }
                 }
@@ -339,8 +336,7 @@ namespace GlobalHookDemo
             // single-word suggestion.
             if(!zlepekznaleziony && zlepek != null && !zlepek.Equals(word))
             {
-                List<WordUnion> zlepki = new List<WordUnion>();
-                this.words.Add(new WordEntry(zlepek, 0, 0, zlepki));
+                this.words.Add(new WordEntry(zlepek, 0, 0, new List<WordUnion>()));
             }
         }
 
